@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Heal : MonoBehaviour
+{
+    public int healPoint;
+
+    /// <summary>
+    /// Reacts only to colliders tagged Potion.
+    /// </summary>
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.CompareTag("Potion"))
+        {
+        }
+
+    }
+
+}
