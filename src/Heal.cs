@@ -11,6 +11,8 @@ public class Heal : MonoBehaviour
     {
         if (collision.CompareTag("Potion"))
         {
+            // Health on the same object keeps health at most the hearts.
+            GetComponent<Health>().health += healPoint;
         }
 
     }
