@@ -15,11 +15,13 @@ public class Drill : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // In range within twice its x scale of the target. Play restarts the clip each frame while
-        // in range.
+        // In range within twice its x scale of the target; the clip plays through.
         if(transform.position.x - target.transform.position.x <= transform.localScale.x * 2)
         {
-            drillClip.Play();
+            if (!drillClip.isPlaying)
+            {
+                drillClip.Play();
+            }
 
             if (transform.position.y < -0.60f)
             {

@@ -42,8 +42,9 @@ public class PauseMenu : MonoBehaviour
 
     public void LoadMenu()
     {
-        // Restored first, because timeScale is global and would stay 0 in the menu.
+        // Restored first, because both are global and would stay paused in the menu.
         Time.timeScale = 1f;
+        GameIsPaused = false;
         SceneManager.LoadScene("MainMenu");
     }
 

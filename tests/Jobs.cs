@@ -73,7 +73,6 @@ public class Jobs
         var x = enemy.position.x;
         Run(30);
         Assert.True(pause.pausedMenuUI.activeSelf && enemy.position.x == x);
-        // The Resume button takes the same path as the second Escape.
         Run(1, Escape);
         Assert.False(pause.pausedMenuUI.activeSelf || Time.timeScale != 1);
         Run(1);
@@ -256,7 +255,7 @@ public class Jobs
         Assert.Equal(2, Clones(true));
         var drill = Object.Instantiate(Get<Spawner>("Spawner").drill, new Vector3(0, -3, 0), Quaternion.identity);
         Run(60);
-        Assert.True(drill.GetComponent<AudioSource>().isPlaying);
+        Assert.Equal("AudioSource: playing since 3.12", drill.GetComponent<AudioSource>().ToString());
         Assert.InRange(drill.transform.position.y, -0.6f, -0.55f);
     }
 
