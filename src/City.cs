@@ -22,7 +22,7 @@ public class City : MonoBehaviour
 
     private void Reposition()
     {
-        Vector2 offse = new Vector2(width * 2f, 0);
-        transform.position = (Vector2)transform.position + offse;
+        Vector2 offset = new Vector2(width * 2f, 0);
+        transform.position = (Vector2)transform.position + offset;
     }
 }
